@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Marker : MonoBehaviour
+{
+	/// <summary>
+	/// No behaviour; the component only tags its object.
+	/// </summary>
+	void Start()
+	{
+	}
+	
+	void Update()
+	{
+	}
+}
