@@ -49,7 +49,7 @@ public class Level : MonoBehaviour {
     if (!InLevelRect(x, y)) return false;
     return cell[x, y].type == LevelType.Floor;
   }
-  public void AddItems(int x, int y, Item[] items) {
+  public void AddItems(int x, int y, params Item[] items) {
     if (InLevelRect(x, y)) {
       cell[x, y].items = items;
       if (items != null && cell[x, y].type == LevelType.Floor &&items.Length > 0 &&items[0] != null&&cell[x,y].tile!=null) {
@@ -269,9 +269,9 @@ public class Level : MonoBehaviour {
           cell[fromX, fromY].unit.action = Action.none;
           cell[fromX, fromY].unit.AttackUnit(cell[toX, toY].unit);
         }
-        // The key checked is the parameter of the cell the hero stands on, not the door's own
-        // cell. The door becomes floor, but the hero does not step in this turn.
-        if (cell[toX, toY].type == LevelType.ClosedDoor && Hero.instance == cell[fromX, fromY].unit && Hero.instance.HaveKey(cell[fromX,fromY].parameter)) {
+        // The key checked is the one numbered by the door's parameter. The door becomes floor, but
+        // the hero does not step in this turn.
+        if (cell[toX, toY].type == LevelType.ClosedDoor && Hero.instance == cell[fromX, fromY].unit && Hero.instance.HaveKey(cell[toX,toY].parameter)) {
           Debug.Log("door");
           cell[toX, toY].type = LevelType.Floor;
         }

@@ -1,0 +1,7 @@
+// Stands in for Unity's Material; it shades nothing.
+namespace UnityEngine;
+
+public class Material : Object
+{
+    public Texture2D mainTexture;
+}

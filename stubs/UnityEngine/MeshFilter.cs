@@ -1,0 +1,7 @@
+// Stands in for Unity's MeshFilter.
+namespace UnityEngine;
+
+public class MeshFilter : Component
+{
+    public Mesh mesh;
+}
