@@ -163,6 +163,7 @@ public class Unit : MonoBehaviour
         if (Mathf.Abs(Hero.instance.position.x - position.x) + Mathf.Abs(Hero.instance.position.y - position.y) < 5)
         {
             path = Level.instance.FindPath(this.position, Hero.instance.position);
+            pathPosition = 0;
             MoveNextPathPoint();
         }
         // A unit at exactly zero life stays alive; only negative life removes it.
