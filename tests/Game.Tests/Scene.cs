@@ -67,9 +67,13 @@ public static class Scene
     /// </summary>
     public static T Field<T>(object target, string name)
     {
-        System.Type type = target as System.Type ?? target.GetType();
         BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-        return (T) type.GetField(name, flags).GetValue(target is System.Type ? null : target);
+        FieldInfo field = null;
+        for (System.Type type = target as System.Type ?? target.GetType(); field == null; type = type.BaseType)
+        {
+            field = type.GetField(name, flags);
+        }
+        return (T) field.GetValue(target is System.Type ? null : target);
     }
 
     public static void Frames(int count)
