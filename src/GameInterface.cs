@@ -7,7 +7,6 @@ using UnityEngine;
 /// </summary>
 public class GameInterface : MonoBehaviour
 {
-    const float SLOT_SIZE = 1.6f;
     static GameInterface instance;
 
     public Level level;
@@ -109,7 +108,7 @@ public class GameInterface : MonoBehaviour
 
     Vector3 SlotPosition(int slot)
     {
-        return new Vector3(-HalfWidth() + (slot + 0.5f) * SLOT_SIZE, Control.cameraHeight - 1.5f * SLOT_SIZE, -1);
+        return new Vector3(-HalfWidth() + (slot + 0.5f) * Tile.TILE_SIZE, Control.cameraHeight - 1.5f * Tile.TILE_SIZE, -1);
     }
 
     /// <summary>
@@ -118,8 +117,8 @@ public class GameInterface : MonoBehaviour
     int SlotAt(Vector2 point)
     {
         Vector3 first = SlotPosition(0);
-        int slot = (int) Mathf.Floor((point.x - first.x) / SLOT_SIZE + 0.5f);
-        if (slot < 0 || slot >= hero.inventory.Length || Mathf.Abs(point.y - first.y) > SLOT_SIZE / 2)
+        int slot = (int) Mathf.Floor((point.x - first.x) / Tile.TILE_SIZE + 0.5f);
+        if (slot < 0 || slot >= hero.inventory.Length || Mathf.Abs(point.y - first.y) > Tile.TILE_SIZE / 2)
         {
             return -1;
         }
