@@ -31,9 +31,10 @@ public class Unit : MonoBehaviour
     protected AnimationPhase animationPhase;
 
     /// <summary>
-    /// Random facing is set in the constructor; Goblin overrides it again in Start.
+    /// Random facing is set in Awake, as Unity forbids Random in a constructor; Goblin overrides
+    /// it again in Start.
     /// </summary>
-    protected Unit()
+    void Awake()
     {
         direction = (Direction) Random.Range(0, 4);
     }
