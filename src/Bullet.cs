@@ -29,12 +29,12 @@ public class Bullet : MonoBehaviour
         bulletBuffer.name = "Buffer";
         for (int i=0; i<bullet.Length; i++) 
         {
-            GameObject cagedAnimal = new GameObject();
-            cagedAnimal.name = "bullet";
-            cagedAnimal.transform.parent = bulletBuffer.transform;
+            GameObject bulletObject = new GameObject();
+            bulletObject.name = "bullet";
+            bulletObject.transform.parent = bulletBuffer.transform;
             // Parks each idle projectile 50 units above the buffer origin, out of the play area.
-            cagedAnimal.transform.localPosition = new Vector3(0, 50);
-            bullet[i] = cagedAnimal.AddComponent<Bullet>();
+            bulletObject.transform.localPosition = new Vector3(0, 50);
+            bullet[i] = bulletObject.AddComponent<Bullet>();
         }
     }
     

@@ -497,7 +497,7 @@ public class LevelGenerator : MonoBehaviour {
 
         // Door parameter counts 0 to 5 and wraps, so successive doors get values 0,1,2,3,4,5,0 in
         // scan order.
-        int eqp = 0;
+        int keyNumber = 0;
 
         // Chooses atlas tile coordinates from the neighbour above-left, left or below; tiles
         // depend on already finished types, so this must run after all types are set.
@@ -540,10 +540,10 @@ public class LevelGenerator : MonoBehaviour {
                     newCell[i,j].u = 2;
                     newCell[i,j].v = 2;
                 }
-                newCell[i,j].parameter = eqp;
-                eqp++;
-                if (eqp > 5) {
-                    eqp = 0;
+                newCell[i,j].parameter = keyNumber;
+                keyNumber++;
+                if (keyNumber > 5) {
+                    keyNumber = 0;
                 }
             }
         }
