@@ -169,7 +169,7 @@ public class Level : MonoBehaviour {
   }
 
   private Sprite CreateTile(int x,int y,int u,int v) {
-    return Tile.CreateTile(transform, new Coordinate(u, v), new Vector3(x, y, 2) * 1.6f);
+    return Tile.CreateTile(transform, new Coordinate(u, v), new Vector3(x, y, 2) * Tile.TILE_SIZE);
   }
   private void Awake() {
     instance = this;
@@ -180,7 +180,7 @@ public class Level : MonoBehaviour {
   public Coordinate GetCursorPosition(Vector3 mouse) {
     // Tiles sit 1.6 units apart and are centred on their cell, so adding 0.5 before flooring
     // rounds to the nearest cell. For example, a point at 3.2 units maps to 2.5 and gives cell 2.
-    Vector3 v = (mouse - transform.localPosition) * 1 / 1.6f + Vector3.one * 0.5f;
+    Vector3 v = (mouse - transform.localPosition) * 1 / Tile.TILE_SIZE + Vector3.one * 0.5f;
     return new Coordinate((int)Mathf.Floor(v.x), (int)Mathf.Floor(v.y));
   }
   public Vector3 needShift;
@@ -198,7 +198,7 @@ public class Level : MonoBehaviour {
     FindVisibleRect();
     CountDelta();
     if(Control.activeTouchCount>0) {
-      Vector2 v1 = (Control.activeTouches[0].position - (Vector2)transform.localPosition) * 1 / 1.6f + Vector2.one * 0.5f;
+      Vector2 v1 = (Control.activeTouches[0].position - (Vector2)transform.localPosition) * 1 / Tile.TILE_SIZE + Vector2.one * 0.5f;
       Coordinate c1 = new Coordinate((int)Mathf.Floor(v1.x), (int)Mathf.Floor(v1.y));
       if(InLevelRect(c1.x,c1.y)){
         Trace.Set(c1.x + " " + c1.y + " " + cell[c1.x, c1.y].pathCost);
@@ -299,17 +299,17 @@ public class Level : MonoBehaviour {
   private void FindActiveRect() {
     // The active area reaches 30 units on each side of the target camera position, which is about
     // 18 cells at 1.6 units per cell.
-    activeRect.minX = (int)((needShift.x - 30) / 1.6f);
-    activeRect.minY = (int)((needShift.y - 30) / 1.6f);
-    activeRect.maxX = (int)((needShift.x + 30) / 1.6f);
-    activeRect.maxY = (int)((needShift.y + 30) / 1.6f);
+    activeRect.minX = (int)((needShift.x - 30) / Tile.TILE_SIZE);
+    activeRect.minY = (int)((needShift.y - 30) / Tile.TILE_SIZE);
+    activeRect.maxX = (int)((needShift.x + 30) / Tile.TILE_SIZE);
+    activeRect.maxY = (int)((needShift.y + 30) / Tile.TILE_SIZE);
     activeRect = Crop(activeRect);
   }
   private void FindVisibleRect() {
-    visibleRect.minX = (int)((needShift.x - 16 - 20) / 1.6f);
-    visibleRect.minY = (int)((needShift.y - 12 - 20) / 1.6f);
-    visibleRect.maxX = (int)((needShift.x + 18 + 20) / 1.6f);
-    visibleRect.maxY = (int)((needShift.y + 14 + 20) / 1.6f);
+    visibleRect.minX = (int)((needShift.x - 16 - 20) / Tile.TILE_SIZE);
+    visibleRect.minY = (int)((needShift.y - 12 - 20) / Tile.TILE_SIZE);
+    visibleRect.maxX = (int)((needShift.x + 18 + 20) / Tile.TILE_SIZE);
+    visibleRect.maxY = (int)((needShift.y + 14 + 20) / Tile.TILE_SIZE);
 
     visibleRect = Crop(visibleRect);
     for (int i = visibleRect.minX; i < visibleRect.maxX; i++) {

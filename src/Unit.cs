@@ -79,7 +79,7 @@ public class Unit : MonoBehaviour
     public virtual void AttackUnit(Unit enemy)
     {
         enemy.life -= damage;
-        TextEffect.ShowMessage("-" + damage.ToString(), new Vector3(enemy.position.x * 1.6f, enemy.position.y * 1.6f + 0.8f, -0.5f), 0.8f);
+        TextEffect.ShowMessage("-" + damage.ToString(), new Vector3(enemy.position.x * Tile.TILE_SIZE, enemy.position.y * Tile.TILE_SIZE + 0.8f, -0.5f), 0.8f);
         // Offset points toward the target for the lunge animation, e.g. target one cell to the
         // right gives (1, 0).
         shift = new Vector3(enemy.position.x - position.x, enemy.position.y - position.y);
@@ -137,16 +137,16 @@ public class Unit : MonoBehaviour
         {
             case AnimationPhase.none:
                 // Grid cells are 1.6 world units apart and sprites sit a quarter cell high.
-                transform.localPosition = new Vector3(position.x, position.y + 0.25f) * 1.6f;
+                transform.localPosition = new Vector3(position.x, position.y + 0.25f) * Tile.TILE_SIZE;
                 break;
             case AnimationPhase.move:
-                transform.localPosition = (new Vector3(position.x, position.y + 0.25f) + shift * Level.delta16) * 1.6f;
+                transform.localPosition = (new Vector3(position.x, position.y + 0.25f) + shift * Level.delta16) * Tile.TILE_SIZE;
                 break;
             case AnimationPhase.hit:
                 // Goes 0 to 0.25 and back to 0 as delta8 runs from 0 to 1, peaking at 0.5, so the
                 // unit leans a quarter cell toward the target and returns.
                 float animationTime = 0.25f - Mathf.Abs(Level.delta8 - 0.5f) * 0.50f;
-                transform.localPosition = (new Vector3(position.x, position.y + 0.25f) + shift * animationTime) * 1.6f;
+                transform.localPosition = (new Vector3(position.x, position.y + 0.25f) + shift * animationTime) * Tile.TILE_SIZE;
                 break;
         }
     }
